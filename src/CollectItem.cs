@@ -50,10 +50,8 @@ public class CollectItem : MonoBehaviour
                         collect=i;
                     }
                 }
-                // The item is removed at load only when progress at that slot equals 1 and is
-                // greater than the slot index. For example, slot 0 with progress 1 is removed, but
-                // slot 1 with progress 1 is not.
-                if (collect>=0 && collect< GameBean.beanCollect[collectID].process[collect] && GameBean.beanCollect[collectID].process[collect] == 1 && collect>=0) {
+                // The item is removed at load when progress at that slot equals 1.
+                if (collect>=0 && collect< GameBean.beanCollect[collectID].process.Length && GameBean.beanCollect[collectID].process[collect] == 1 && collect>=0) {
                     DestroyMe();
                 }
         }

@@ -31,6 +31,7 @@ public class ConnectController : MonoBehaviour {
 
     // Use this for initialization
 	void Start () {
+        InitFunc();
 	}
 	
 	// Update is called once per frame

@@ -34,7 +34,7 @@ public class HttpTools
             request.Timeout = GameSystemController.Instance.HttpTimeOut;
             //设置提交表单的GET or POST
             requestStream = request.GetRequestStream();//获得RequestStream
-            streamWriter = new StreamWriter(requestStream, Encoding.GetEncoding("utf-8"));
+            streamWriter = new StreamWriter(requestStream, new UTF8Encoding(false));
             streamWriter.Write(postDataStr);
             streamWriter.Close();
             response = request.GetResponse() as HttpWebResponse;

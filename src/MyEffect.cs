@@ -107,8 +107,8 @@ public class MyEffect : MonoBehaviour
 
                 break;
             case 34://道具无敌火苗
-                // Id 34 sets no new scenePropOj. A buff object from an earlier pickup is
-                // re-parented and restarted instead.
+                // Id 34 has no buff object of its own, so an earlier pickup's buff is left as it is.
+                scenePropOj = null;
                 PlayWudi();
                 sceneProp = Instantiate(eff_buf34Hit.gameObject) as GameObject;
                 break;

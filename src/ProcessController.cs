@@ -1,7 +1,6 @@
 using UnityEngine;
 using LitJson;
 using UnityEngine.UI;
-using DG.Tweening;
 
 //游戏状态控制
 public class ProcessController : MonoBehaviour {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MainController : MonoBehaviour {
+    public XMLResourcesController XMLResourcesControllerMemory;
+}

@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.AndroidJavaRunnable (Unity's Java bridge).
+namespace UnityEngine
+{
+    public delegate void AndroidJavaRunnable();
+}
