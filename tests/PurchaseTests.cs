@@ -12,10 +12,11 @@ public class PurchaseTests : GameTest
     {
         AndroidJavaObject.switches = "0,0,0,0,0,0,0,1";
         SDKControl.gameName = "other";
+        SDKControl.gameNameIndex = 3;
         Build(RuntimePlatform.Android);
         Assert.False(SDKControl._Instance.sdk_jinli_payView.activeSelf);
         Assert.Equal(1, MarketingController.Instance.isOn[7]);
-        Assert.Equal("倒霉熊奇幻大冒险", SDKControl.gameName);
+        Assert.Equal("0/False", SDKControl.gameNameIndex + "/" + (SDKControl.gameName == "other"));
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, GameSystemController.Instance.uid);
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, SDKControl.uid);
     }

@@ -32,8 +32,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return m_children.Count; } }
-
         public Transform GetChild(int index)
         {
             return m_children[index];
