@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -6,9 +7,9 @@ using Xunit;
 public class StartTests : GameTest
 {
     [Fact]
-    public void StartRunsFramesUntilEscapeQuitsThroughThePhone()
+    public async Task StartRunsFramesUntilEscapeQuitsThroughThePhone()
     {
-        Assert.True(Task.Run(() => Program.Run(new StringReader("Escape\n"), ServerUrl, "0,0,1")).Wait(20000));
+        await Task.Run(() => Program.Run(new StringReader("Escape\n"), ServerUrl, "0,0,1")).WaitAsync(TimeSpan.FromSeconds(20));
         string printed = TakePrinted();
         Assert.True(Engine.hasQuit);
         Assert.Equal(ServerUrl + "/JallenixGame/user/%s.do", Contant.URL_BASE);
