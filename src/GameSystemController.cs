@@ -7,7 +7,7 @@ public class GameSystemController : MonoBehaviour {
 
     public int HttpTimeOut = 10000;
     public string gameUid;
-    public string carrier;
+    public string carrier { get { return SDKControl.carrier.ToString(); } }
     public string uid;
 
     void Awake() {

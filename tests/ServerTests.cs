@@ -80,12 +80,13 @@ public class ServerTests : GameTest
         Build();
         UIActivity.Instance.playerID = 2;
         GameBean.nickName = "nick";
+        GameObject.Find("SDKControl").SendMessage("setCarrier", "3");
         string[] answers = { FHttp.http_getNotice(), FHttp.http_getMyTop(), FHttp.http_getWorldTop(), FHttp.http_getNewName("n"), FHttp.http_getWinner(), FHttp.http_getPhoneNum("138"), FHttp.http_getNewScore("99", "0") };
         string[] apis = { "u_getActivity", "u_myRank", "u_topRank", "getNewName", "u_checkMyJiang", "u_upTel", "u_upSorce" };
         for (int i = 0; i < apis.Length; i++)
         {
             JsonData sent = Sent(answers[i], "zbRank", apis[i]);
-            Assert.Equal(SDKControl.uid + "/1/wx80000000", sent["uid"] + "/" + sent["gameUid"] + "/" + sent["cid"]);
+            Assert.Equal(SDKControl.uid + "/1/wx80000000/3", sent["uid"] + "/" + sent["gameUid"] + "/" + sent["cid"] + "/" + sent["merchant"]);
         }
         Assert.Equal("n", (string)Sent(answers[3], "zbRank", "getNewName")["newName"]);
         Assert.Equal("138", (string)Sent(answers[5], "zbRank", "u_upTel")["tel"]);
@@ -108,7 +109,7 @@ public class ServerTests : GameTest
         Build();
         HttpTools tools = new HttpTools();
         Assert.Equal(1, (int)Sent(tools.HttpPost(ServerUrl + "/JallenixGame/user/a.do", "json={\"a\":1}"), "JallenixGame", "a")["a"]);
-        Assert.Equal(2, (int)Sent(tools.HttpPost22(ServerUrl + "/JallenixGame/user/b.do", "json={\"b\":2}"), "JallenixGame", "b")["b"]);
+        Assert.Equal("熊", (string)Sent(tools.HttpPost22(ServerUrl + "/JallenixGame/user/b.do", "json={\"b\":\"熊\"}"), "JallenixGame", "b")["b"]);
         Assert.StartsWith("{\"error\":\"connectToServer\"", tools.HttpPost("http://127.0.0.1:1/x", "json={}"));
         Assert.StartsWith("{\"error\":\"connectToServer\"", tools.HttpGet("http://127.0.0.1:1/x", "?json={}"));
     }

@@ -54,7 +54,12 @@ public static class GameServer
     {
         string json = Uri.UnescapeDataString(context.Request.Url.Query.TrimStart('?'));
         if (context.Request.HttpMethod == "POST")
-            json = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+        {
+            MemoryStream posted = new MemoryStream();
+            context.Request.InputStream.CopyTo(posted);
+            try { json = new UTF8Encoding(false, true).GetString(posted.ToArray()); }
+            catch (DecoderFallbackException) { json = CodePagesEncodingProvider.Instance.GetEncoding("gb2312").GetString(posted.ToArray()); }
+        }
         if (json.StartsWith("json="))
             json = json.Substring(5);
         Match api = Regex.Match(context.Request.Url.AbsolutePath, "^/([^/]+)/user/([^/]+)\\.do$");
