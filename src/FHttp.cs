@@ -25,6 +25,7 @@ public class FHttp : MonoBehaviour
         put("brand", brand, true);
         put("uid", uid, false);
         HttpTools httptools = new HttpTools();
+        Contant.setURL(Contant.serverUrl);
         string result = httptools.HttpGet(Contant.URL_REG, "?json={" + json + "}");
         return result;
     }
@@ -54,6 +55,7 @@ public class FHttp : MonoBehaviour
         put("uid", uid, true);
         put("mails", mails, false);
         HttpTools httptools = new HttpTools();
+		Contant.setURL(Contant.serverUrl);
 		string result = httptools.HttpGet(Contant.URL_MAILLIST, "?json="+"{"+json+"}");
         return result;
     }
@@ -65,6 +67,7 @@ public class FHttp : MonoBehaviour
         put("uid", uid, true);
         put("key", key, false);
         HttpTools httptools = new HttpTools();
+		Contant.setURL(Contant.serverUrl);
 		string result = httptools.HttpGet(Contant.URL_CDK, "?json="+"{"+json+"}");
         return result;
     }
@@ -99,6 +102,7 @@ public class FHttp : MonoBehaviour
         put("merchant", merchant, false);
         HttpTools httptools = new HttpTools();
         string res = string.Empty;
+		Contant.setURL(Contant.serverUrl);
 		res =  httptools.HttpGet(Contant.URL_ONOFF, "?json={" + json + "}");
         return res;
     }
@@ -273,9 +277,9 @@ public class FHttp : MonoBehaviour
 
     public static string put(string type ,string st,bool isPoint){
         if (isPoint) {
-            json += "\"" + type + "\"" + ":" + "\"" + st + "\"" + ",";
+            json += "\"" + type + "\"" + ":" + new JsonData(st).ToJson() + ",";
         } else {
-            json += "\"" + type + "\"" + ":" + "\"" + st + "\"";
+            json += "\"" + type + "\"" + ":" + new JsonData(st).ToJson();
         }
         return json;
     }

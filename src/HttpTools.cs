@@ -166,8 +166,8 @@ public class HttpTools
         {
             httpRequest = WebRequest.Create(url + postDataStr) as HttpWebRequest;
             httpRequest.KeepAlive = false;
-            httpResponse = httpRequest.GetResponse() as HttpWebResponse;
             httpRequest.Timeout = GameSystemController.Instance.HttpTimeOut;
+            httpResponse = httpRequest.GetResponse() as HttpWebResponse;
             respStream = httpResponse.GetResponseStream();
             string path = string.Empty;
             path = GameDataController.s_gameDataController.localDataController.downLoadDatapath;
@@ -196,6 +196,12 @@ public class HttpTools
         }
         catch (Exception ex)
         {
+            if (reqStream != null)
+                reqStream.Close();
+            if (respStream != null)
+                respStream.Close();
+            if (httpResponse != null)
+                httpResponse.Close();
             return "{\"error\":\"connectToServer\",\"error_description\":\"" + ex.Message + "\"}";
         }
         return "ok";
@@ -226,7 +232,7 @@ public class HttpTools
         }
         catch (Exception e) {
             Debug.LogError(e.Message);
-            return e.Message;
+            return "{\"error\":\"connectToServer\",\"error_description\":\"" + e.Message + "\"}";
         }
         finally
         {

@@ -97,6 +97,8 @@ public class MyEffect : MonoBehaviour
     }
     public void Show_ScenePropEff(int propId)
     {
+        Destroy(scenePropOj);
+        Destroy(sceneProp);
         // An id outside 33 to 37 leaves sceneProp as it was. On the first call that is null, and
         // GetComponent then throws.
         switch (propId)
@@ -107,7 +109,7 @@ public class MyEffect : MonoBehaviour
 
                 break;
             case 34://道具无敌火苗
-                // Id 34 has no buff object of its own, so an earlier pickup's buff is left as it is.
+                // Id 34 has no buff object of its own; an earlier pickup's buff goes with it.
                 scenePropOj = null;
                 PlayWudi();
                 sceneProp = Instantiate(eff_buf34Hit.gameObject) as GameObject;
@@ -151,6 +153,7 @@ public class MyEffect : MonoBehaviour
     {
         // Both arrays are indexed by the character id, so each needs one entry per selectable
         // character.
+        Destroy(wudiGo);
         wudiGo = Instantiate(eff_bearWudi1[GameBean.player_selectPlayerID].gameObject) as GameObject;
         wudiGo.transform.parent = GameingController.Instance.PlayerControllerMemory.transform;
         wudiGo.transform.localPosition = new Vector3(0, 1, 0);
@@ -158,8 +161,7 @@ public class MyEffect : MonoBehaviour
         wudi1.Stop();
         wudi1.Play();
         // After 1 second the first-stage invincibility effect is swapped for the looping second
-        // stage. A second pickup within that time replaces wudiGo, and the first instance is then
-        // never destroyed.
+        // stage. A second pickup destroys the effect of the first.
         Invoke("Wudiing", 1f);
     }
     private void Wudiing()

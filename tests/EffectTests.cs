@@ -40,7 +40,7 @@ public class EffectTests : GameTest
         GameObject first = GameObject.Find("eff_wudi1_1(Clone)");
         Assert.Same(player.transform, first.transform.parent);
         Step(6);
-        Assert.Equal("0/False", buff35.localPosition.y + "/" + buff35.GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(buff35 == null);
         Assert.False(first == null);
         Step(5);
         Assert.True(first == null);

@@ -1,4 +1,8 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -28,6 +32,8 @@ public class ServerTests : GameTest
     public void AddMachineRegistersTheDevice()
     {
         Build();
+        Contant.serverUrlNew = "http://127.0.0.1:1";
+        FHttp.http_getMyTop();
         JsonData sent = Sent(FHttp.addMachine("g1", "c1", "v1", "icc", "imei", "imsi", "cm", "os", "m", "mac", "ip", "aid", "brand", "u1"), "JallenixGame", "addMachine");
         Assert.Equal("icc", (string)sent["iccid"]);
         Assert.Equal(SystemInfo.deviceModel, (string)sent["model"]);
@@ -38,8 +44,8 @@ public class ServerTests : GameTest
     public void PushLocalBeanPostsTheSaveWithTagAsJson()
     {
         Build();
-        JsonData sent = Sent(FHttp.pushLocalBean("100", "3", "5", "熊", "g", "u", "c", "{\"lv\":[1,2]}", "r"), "JallenixGame", "syncUser");
-        Assert.Equal("熊", (string)sent["nickname"]);
+        JsonData sent = Sent(FHttp.pushLocalBean("100", "3", "5", "\"熊\"", "g", "u", "c", "{\"lv\":[1,2]}", "r"), "JallenixGame", "syncUser");
+        Assert.Equal("\"熊\"", (string)sent["nickname"]);
         Assert.Equal(2, (int)sent["tag"]["lv"][1]);
         Assert.Equal("c", (string)sent["channel"]);
     }
@@ -48,8 +54,10 @@ public class ServerTests : GameTest
     public void MailGiftCodeAndUpdateListAskTheirApis()
     {
         Build();
+        Contant.serverUrlNew = "http://127.0.0.1:1";
+        FHttp.http_getMyTop();
         Assert.Equal("m1,m2", (string)Sent(FHttp.mailList("g", "u", "m1,m2"), "JallenixGame", "mailList")["mails"]);
-        Assert.Equal("KEY", (string)Sent(FHttp.getCDKey("g", "KEY", "u"), "JallenixGame", "getCdKey")["key"]);
+        Assert.Equal("K\"EY", (string)Sent(FHttp.getCDKey("g", "K\"EY", "u"), "JallenixGame", "getCdKey")["key"]);
         Assert.Equal("1.0", (string)Sent(FHttp.httpGetVersionWithPost("c", "2.0", "g", "1.0"), "JallenixGame", "getUpFiles")["oldVer"]);
     }
 
@@ -57,6 +65,8 @@ public class ServerTests : GameTest
     public void SwitchesFromTheServerGoIntoMarketing()
     {
         Build();
+        Contant.serverUrlNew = "http://127.0.0.1:1";
+        FHttp.http_getMyTop();
         Assert.Equal("1,2,3", FHttp.GetOnOffValue("c", "v", "g", "m"));
         GameSystemController.Instance.getCs();
         Assert.Equal(new[] { 1, 2, 3 }, MarketingController.Instance.isOn[..3]);
@@ -72,6 +82,12 @@ public class ServerTests : GameTest
         Assert.Equal(new byte[] { 0, 200, 7 }, File.ReadAllBytes(Path.Combine(folder, "save.dat")));
         FHttp.httpGetFile(5, "../x");
         Assert.False(File.Exists(Path.Combine(folder, "../x")));
+        TcpListener broken = new TcpListener(IPAddress.Loopback, 0);
+        broken.Start();
+        Task.Run(() => { using TcpClient client = broken.AcceptTcpClient(); client.GetStream().Read(new byte[4096]); client.GetStream().Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 9\r\n\r\nab")); });
+        Assert.StartsWith("{\"error\"", new HttpTools().getFile("http://127.0.0.1:" + ((IPEndPoint)broken.LocalEndpoint).Port + "/", "", "part.dat"));
+        new FileStream(Path.Combine(folder, "part.dat"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        broken.Stop();
     }
 
     [Fact]
