@@ -63,7 +63,7 @@ public class HttpTools
                 requestStream = null;
             }
             if (streamWriter != null) {
-                streamWriter = null;;
+                streamWriter = null;
             }
         }
         return retString;
@@ -83,7 +83,7 @@ public class HttpTools
 			request = WebRequest.Create(newurl) as HttpWebRequest;
 			request.KeepAlive = false;
 			request.Method = "GET";
-			request.ContentType = "textml;charset=UTF-8";
+			request.ContentType = "text/html;charset=UTF-8";
 			request.Timeout = GameSystemController.Instance.HttpTimeOut;
 			retString = string.Empty;
 			response = request.GetResponse() as HttpWebResponse;
@@ -125,7 +125,7 @@ public class HttpTools
             httpRequest = WebRequest.Create(url) as HttpWebRequest;
             httpRequest.KeepAlive = false;
             httpRequest.Method = "POST";
-            httpRequest.ContentType = "textml;charset=UTF-8";
+            httpRequest.ContentType = "text/html;charset=UTF-8";
             httpRequest.Timeout = GameSystemController.Instance.HttpTimeOut;
             httpRequest.ContentLength = pushData.Length;
             httpRequest.ContentType = "application/x-www-form-urlencoded";
