@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class SDKControl : MonoBehaviour
@@ -162,8 +161,6 @@ public class SDKControl : MonoBehaviour
 
 	private static string objName = string.Empty;
 
-	private static Dictionary<string, int> fe;
-
 	public static string priceDescription(int id)
 	{
 		if (id == -2)
@@ -197,7 +194,7 @@ public class SDKControl : MonoBehaviour
 	private void Start()
 	{
 		SDKControl._Instance = this;
-		SDKControl.objName = base.gameObject.name;
+		SDKControl.objName = gameObject.name;
 		if (Application.platform != RuntimePlatform.Android)
 		{
 			SDKControl.uid = SystemInfo.deviceUniqueIdentifier;
@@ -416,8 +413,7 @@ public class SDKControl : MonoBehaviour
 	public void successCallBack(int results)
 	{
 		TalkingDataControl.onPaySuccess();
-		BearMainController s_bearMainController = BearMainController.s_bearMainController;
-		s_bearMainController.loggerr += string.Format("\n支付成功回调为{0}", results);
+		BearMainController.s_bearMainController.loggerr += string.Format("\n支付成功回调为{0}", results);
 		GuideController.Instance.isCanClick3DObj = true;
 		switch (results)
 		{
@@ -585,8 +581,7 @@ public class SDKControl : MonoBehaviour
 		}
 		}
 		BearMainController.s_bearMainController.GameDataControllerMemory.localDataController.SaveLocalBean();
-		BearMainController s_bearMainController2 = BearMainController.s_bearMainController;
-		s_bearMainController2.loggerr = s_bearMainController2.loggerr + "\n successCallBack  准备调用entry  isEnterBossLv2 " + GameBean.isEnterBossLv2;
+		BearMainController.s_bearMainController.loggerr += "\n successCallBack  准备调用entry  isEnterBossLv2 " + GameBean.isEnterBossLv2;
 		if (GameBean.isEnterBossLv2 == 1)
 		{
 			BearMainController.s_bearMainController.loggerr += "\n  successCallback 调用 entry";
@@ -682,13 +677,7 @@ public class SDKControl : MonoBehaviour
 
 	private void getCss(string msg)
 	{
-		Debug.Log(string.Concat(new object[]
-		{
-			"getCS==============",
-			msg,
-			"    ",
-			DateTime.Now
-		}));
+		Debug.Log("getCS==============" + msg + "    " + DateTime.Now);
 		MarketingController.Instance.Init(msg);
 		if (MarketingController.Instance.isOn[38] == 0)
 		{
@@ -701,8 +690,7 @@ public class SDKControl : MonoBehaviour
 	{
 		GameSystemController.Instance.uid = uid;
 		SDKControl.uid = uid;
-		BearMainController s_bearMainController = BearMainController.s_bearMainController;
-		s_bearMainController.loggerr = s_bearMainController.loggerr + "\n 安卓上的" + uid;
+		BearMainController.s_bearMainController.loggerr += "\n 安卓上的" + uid;
 	}
 
 	public void setCarrier(string str)
@@ -856,17 +844,8 @@ public class SDKControl : MonoBehaviour
 
 	public void getCid(string cid)
 	{
-		Debug.Log(string.Concat(new object[]
-		{
-			"getCid==============",
-			cid,
-			"    ",
-			DateTime.Now
-		}));
-		string[] array = cid.Split(new char[]
-		{
-			'~'
-		});
+		Debug.Log("getCid==============" + cid + "    " + DateTime.Now);
+		string[] array = cid.Split('~');
 		SDKControl.cid = array[0];
 		if (array.Length > 1)
 		{
@@ -874,10 +853,7 @@ public class SDKControl : MonoBehaviour
 		}
 		if (array.Length > 2)
 		{
-			string[] array2 = array[2].Split(new char[]
-			{
-				':'
-			});
+			string[] array2 = array[2].Split(':');
 			SDKControl.gameName = array2[0];
 			if (array2.Length > 1)
 			{
