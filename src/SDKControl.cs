@@ -420,19 +420,19 @@ public class SDKControl : MonoBehaviour
 		case 0:
 		case 1:
 		{
-			int num = 0;
+			int playerId = 0;
 			if (results == 0)
 			{
-				num = 1;
+				playerId = 1;
 			}
 			else
 			{
-				num = 3;
+				playerId = 3;
 			}
-			GameBean.player_selectPlayerID = num;
+			GameBean.player_selectPlayerID = playerId;
 			if (ProcessController.Instance.ProcessStateMemory == 3)
 			{
-				LobbyUIController.s_lobbyUIController.m_dataBeanMenuUI.UnlockPlayerWithVIP(num);
+				LobbyUIController.s_lobbyUIController.m_dataBeanMenuUI.UnlockPlayerWithVIP(playerId);
 			}
 			else if (results == 0)
 			{
@@ -532,19 +532,19 @@ public class SDKControl : MonoBehaviour
 			break;
 		case 11:
 		{
-			int num2 = 1000;
-			int num3 = 30;
-			int[] array = new int[2];
-			int[] array2 = new int[2];
-			array[0] = 0;
-			array[1] = 1;
-			array2[0] = num2;
-			array2[1] = num3;
-			GameDataController.s_gameDataController.showReward(array, array2, true);
+			int gold = 1000;
+			int diamond = 30;
+			int[] types = new int[2];
+			int[] nums = new int[2];
+			types[0] = 0;
+			types[1] = 1;
+			nums[0] = gold;
+			nums[1] = diamond;
+			GameDataController.s_gameDataController.showReward(types, nums, true);
 			Shop.Instance.openShowSucc("成功购买新手礼包！");
-			GameDataController.s_gameDataController.AddChengjiu(1, num2);
-			GameDataController.s_gameDataController.AddDayMission(1, num2);
-			GameDataController.s_gameDataController.AddChengjiu(2, num3);
+			GameDataController.s_gameDataController.AddChengjiu(1, gold);
+			GameDataController.s_gameDataController.AddDayMission(1, gold);
+			GameDataController.s_gameDataController.AddChengjiu(2, diamond);
 			GameBean.payXinshoulibao = 1;
 			Shop.Instance.closeXinshou();
 			break;
@@ -554,27 +554,27 @@ public class SDKControl : MonoBehaviour
 			SelectLevelController.instince.b_yueka.SetActive(false);
 			Shop.Instance.openShowSucc("至尊会员特权！");
 			Shop.Instance.closeYuekaPlane();
-			int[] array3 = new int[]
+			int[] types = new int[]
 			{
 				0,
 				1,
 				3,
 				5
 			};
-			int[] array4 = new int[]
+			int[] nums = new int[]
 			{
 				30000,
 				3000,
 				60,
 				60
 			};
-			GameDataController.s_gameDataController.showReward(array3, array4, true);
-			GameDataController.s_gameDataController.AddChengjiu(1, array4[0]);
-			GameDataController.s_gameDataController.AddDayMission(1, array4[0]);
-			GameDataController.s_gameDataController.AddChengjiu(2, array4[1]);
-			GameDataController.s_gameDataController.AddDayMission(2, array4[1]);
-			GameDataController.s_gameDataController.AddChengjiu(6, array4[2]);
-			GameDataController.s_gameDataController.AddChengjiu(6, array4[3]);
+			GameDataController.s_gameDataController.showReward(types, nums, true);
+			GameDataController.s_gameDataController.AddChengjiu(1, nums[0]);
+			GameDataController.s_gameDataController.AddDayMission(1, nums[0]);
+			GameDataController.s_gameDataController.AddChengjiu(2, nums[1]);
+			GameDataController.s_gameDataController.AddDayMission(2, nums[1]);
+			GameDataController.s_gameDataController.AddChengjiu(6, nums[2]);
+			GameDataController.s_gameDataController.AddChengjiu(6, nums[3]);
 			GameBean.payYuekalibao = 1;
 			GameBean.getYueka_Time = DateTime.Now.ToString();
 			break;
@@ -665,13 +665,13 @@ public class SDKControl : MonoBehaviour
 
 	private void buyItembox()
 	{
-		int[] array = new int[2];
-		int[] param = new int[2];
-		array[0] = 3;
-		array[1] = 5;
-		param[0] = 10;
-		param[1] = 10;
-		GameDataController.s_gameDataController.showReward(array, param, true);
+		int[] types = new int[2];
+		int[] nums = new int[2];
+		types[0] = 3;
+		types[1] = 5;
+		nums[0] = 10;
+		nums[1] = 10;
+		GameDataController.s_gameDataController.showReward(types, nums, true);
 		Shop.Instance.openShowSucc("成功购买道具礼包！");
 	}
 
@@ -845,24 +845,24 @@ public class SDKControl : MonoBehaviour
 	public void getCid(string cid)
 	{
 		Debug.Log("getCid==============" + cid + "    " + DateTime.Now);
-		string[] array = cid.Split('~');
-		SDKControl.cid = array[0];
-		if (array.Length > 1)
+		string[] parts = cid.Split('~');
+		SDKControl.cid = parts[0];
+		if (parts.Length > 1)
 		{
-			SDKControl.ver = array[1];
+			SDKControl.ver = parts[1];
 		}
-		if (array.Length > 2)
+		if (parts.Length > 2)
 		{
-			string[] array2 = array[2].Split(':');
-			SDKControl.gameName = array2[0];
-			if (array2.Length > 1)
+			string[] nameParts = parts[2].Split(':');
+			SDKControl.gameName = nameParts[0];
+			if (nameParts.Length > 1)
 			{
-				SDKControl.gameNameIndex = int.Parse(array2[1]);
+				SDKControl.gameNameIndex = int.Parse(nameParts[1]);
 			}
 		}
-		if (array.Length > 3)
+		if (parts.Length > 3)
 		{
-			SDKControl.isMoreGame = array[3].Equals("1");
+			SDKControl.isMoreGame = parts[3].Equals("1");
 		}
 		TalkingDataControl.initTD(SDKControl.cid);
 	}
