@@ -8,11 +8,10 @@ using UnityEngine.UI;
 /// </summary>
 public class CollectItem : MonoBehaviour
 {
-    /// <summary>
-    /// Not assigned by any code in this class; OnTriggerEnter fills it from the first player that
-    /// touches the item.
-    /// </summary>
     SkeletonAnimation skAnim;
+    /// <summary>
+    /// OnTriggerEnter fills it from the first player that touches the item.
+    /// </summary>
     MyActor m_myActor;
     public CollectType CurCollectType;
     GameingCacheController gameCache;
@@ -31,8 +30,7 @@ public class CollectItem : MonoBehaviour
         // ("Collect_7") keep one digit and longer ones ("Collect_12") keep two. So Collect_7 gives
         // 7 and Collect_33 gives 33. A renamed value that ends in a non-digit throws
         // FormatException.
-        string _name=string.Empty;
-        _name=CurCollectType.ToString();
+        string _name=CurCollectType.ToString();
         if (_name.Length<10) {
 			collectID=int.Parse(_name.Substring(_name.Length - 1, 1));
 		} else {
@@ -51,7 +49,7 @@ public class CollectItem : MonoBehaviour
                     }
                 }
                 // The item is removed at load when progress at that slot equals 1.
-                if (collect>=0 && collect< GameBean.beanCollect[collectID].process.Length && GameBean.beanCollect[collectID].process[collect] == 1 && collect>=0) {
+                if (collect>=0 && collect< GameBean.beanCollect[collectID].process.Length && GameBean.beanCollect[collectID].process[collect] == 1) {
                     DestroyMe();
                 }
         }
@@ -316,10 +314,10 @@ public class CollectItem : MonoBehaviour
     /// <param name="other"></param>
     void CollectAnim(GameObject other) {
         AudioController.Instance.PlayGameSound(AudioController.Instance.get_itemClip);
-        // The variable holds the pooled "FlyItem" UI object. Its sprite is indexed by collectID,
-        // so CollectTypes needs an entry for every id that reaches here (0 to 11).
-        GameObject blood = BearMainController.s_bearMainController.SpawnPoolManagerControllerMemory.SpawnGameObjectByName("FlyItem");
-        blood.GetComponent<Image>().sprite = RwardTypeSpritControl.s_rwardTypeSpriiteControl.CollectTypes[collectID];
+        // The fly item's sprite is indexed by collectID, so CollectTypes needs an entry for every
+        // id that reaches here (0 to 11).
+        GameObject flyItem = BearMainController.s_bearMainController.SpawnPoolManagerControllerMemory.SpawnGameObjectByName("FlyItem");
+        flyItem.GetComponent<Image>().sprite = RwardTypeSpritControl.s_rwardTypeSpriiteControl.CollectTypes[collectID];
         // The 3D camera is looked up lazily and cached on the shared controller. It is taken as
         // the first child of the camera root.
         if (HitCollectItemShowUIController.Instance.camera3d == null) {
@@ -330,7 +328,7 @@ public class CollectItem : MonoBehaviour
         // canvas-local space through the canvas camera. The fly animation starts only if the point
         // lands on the canvas rectangle. The count is added and the item destroyed either way.
         if (RectTransformUtility.ScreenPointToLocalPointInRectangle(HitCollectItemShowUIController.Instance.canvas.transform as RectTransform, HitCollectItemShowUIController.Instance.camera3d.WorldToScreenPoint(transform.position), HitCollectItemShowUIController.Instance.canvas.worldCamera, out point)) {
-            blood.GetComponent<CollectFlyItem>().MoveToMiddl(point);
+            flyItem.GetComponent<CollectFlyItem>().MoveToMiddl(point);
         }
         GameObject effGo = BearMainController.s_bearMainController.SpawnPoolManagerControllerMemory.SpawnGameObjectByName("CollectEfct");
         effGo.transform.parent = other.transform;
