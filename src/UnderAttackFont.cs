@@ -9,7 +9,7 @@ public class UnderAttackFont : MonoBehaviour {
     float timer = 0;
     bool isDes = false;
 
-    Text attnnum;    
+    Text attNumText;    
     float moveY;
     public void IniFunc() {
         alpha = 1;       
@@ -19,8 +19,8 @@ public class UnderAttackFont : MonoBehaviour {
     }
 
     void showAttNum() {
-        attnnum = GetComponent<Text>();
-        attnnum.text = showString;
+        attNumText = GetComponent<Text>();
+        attNumText.text = showString;
     }
 
     void DestroyMe() {        
@@ -28,12 +28,12 @@ public class UnderAttackFont : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        if (attnnum == null) {
+        if (attNumText == null) {
             return;
         }
 
         alpha -=Time.deltaTime;
-        attnnum.color =new Color(1,1,1,alpha);
+        attNumText.color =new Color(1,1,1,alpha);
 
         moveY += Time.deltaTime;
         transform.position = new Vector3(transform.position.x,moveY,transform.position.z);
@@ -42,7 +42,7 @@ public class UnderAttackFont : MonoBehaviour {
 
         if (timer >=0.8f && !isDes) {            
             isDes = true;
-            attnnum.color= new Color(1,1,1,1);
+            attNumText.color= new Color(1,1,1,1);
             timer=0;
             //消失开始归池
             BearMainController.s_bearMainController.SpawnPoolManagerControllerMemory.DespawnObject(this.gameObject);
