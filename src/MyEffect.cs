@@ -86,8 +86,7 @@ public class MyEffect : MonoBehaviour
     }
     public void show_PetTransfer(Vector3 targetPos)
     {
-        GameObject obj = null;
-        obj = Instantiate(eff_pet_transfer.gameObject) as GameObject;
+        GameObject obj = Instantiate(eff_pet_transfer.gameObject) as GameObject;
         ParticleSystem eff = obj.GetComponent<ParticleSystem>();
         eff.transform.position = targetPos;
         eff.transform.localScale = Vector3.one;
